@@ -55,9 +55,12 @@ namespace SolvoRio.Framework.Logging
             string fname = confingfilename;
             try
             {
-                // A null or malformed path makes FileInfo throw here. That is caught below, so
+                // A null or malformed path makes FileInfo throw here, and a missing file throws
+                // before Configure, which would skip it silently. That is caught below, so
                 // logging stays on the console.
                 System.IO.FileInfo fi = new System.IO.FileInfo(fname);
+                if (!fi.Exists)
+                    throw new System.IO.FileNotFoundException("Config file not found: " + fi.FullName, fi.FullName);
                 log4net.Config.XmlConfigurator.Configure(fi);
                 Console.WriteLine(" XmlConfigurator " + fi.FullName);
 

@@ -93,9 +93,10 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J2_AnEmptyOrNullConfigName_PrintsTheErrorAndStaysOnTheConsole()
+        public void J2_AnEmptyNullOrMissingConfig_PrintsTheErrorAndStaysOnTheConsole()
         {
-            foreach (string name in new[] { "", null })
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            foreach (string name in new[] { "", null, missing })
             {
                 BSLog log = new BSLog();
                 string console = Capture(() =>
@@ -103,7 +104,7 @@ namespace SolvoRio.Framework.Logging.Tests
                     Assert.True(log.Init(name));
                     log.Info("Cat", "D1", "M1", "still here");
                 });
-                Assert.Contains(Record.Exception(() => new FileInfo(name)).Message, console);
+                Assert.Contains(name == missing ? missing : Record.Exception(() => new FileInfo(name)).Message, console);
                 Assert.EndsWith("INFO Cat D1 M1 still here" + Environment.NewLine, console);
                 Assert.IsType<ConsoleLogger>(log.Logger);
             }
