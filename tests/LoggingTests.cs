@@ -61,7 +61,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J1_CreateLog_AppliesTheConfigAndEntriesReachTheFileAtTheirLevel()
+        public void CreateLog_AppliesTheConfigAndEntriesReachTheFileAtTheirLevel()
         {
             string config = WriteConfig(out string logFile);
             Exception ex = new InvalidOperationException("boom");
@@ -93,7 +93,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J2_AnEmptyNullOrMissingConfig_PrintsTheErrorAndStaysOnTheConsole()
+        public void AnEmptyNullOrMissingConfig_PrintsTheErrorAndStaysOnTheConsole()
         {
             string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
             foreach (string name in new[] { "", null, missing })
@@ -111,7 +111,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J3_EachLevel_WritesOneEntryWithItsCodesAndMessage()
+        public void EachLevel_WritesOneEntryWithItsCodesAndMessage()
         {
             BSLog log = NewLog("");
             string console = Capture(() =>
@@ -133,7 +133,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J4_ParameterObjects_AreWrittenAsText()
+        public void ParameterObjects_AreWrittenAsText()
         {
             BSLog log = NewLog("");
             string console = Capture(() =>
@@ -145,7 +145,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J5_AnErrorCode_IsWrittenWithItsParametersAndTheException()
+        public void AnErrorCode_IsWrittenWithItsParametersAndTheException()
         {
             BSLog log = NewLog("");
             Exception ex = new InvalidOperationException("boom");
@@ -166,7 +166,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J6_BSLog_ChannelsBetweenConsoleAndLog4netUntilDestroyed()
+        public void BSLog_ChannelsBetweenConsoleAndLog4netUntilDestroyed()
         {
             string config = WriteConfig(out string logFile);
             BSLog log = new BSLog();
@@ -191,7 +191,7 @@ namespace SolvoRio.Framework.Logging.Tests
         }
 
         [Fact]
-        public void J7_InjectServices_RegistersTheZipHelperAndLogsIt()
+        public void InjectServices_RegistersTheZipHelperAndLogsIt()
         {
             ZipHelper.Helper = null;
             BSLog log = new BSLog();
