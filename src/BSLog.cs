@@ -52,13 +52,12 @@ namespace SolvoRio.Framework.Logging
         /// </summary>
         public void SetLogProperties(string confingfilename)
         {
-            string fname = confingfilename;
             try
             {
                 // A null or malformed path makes FileInfo throw here, and a missing file throws
                 // before Configure, which would skip it silently. That is caught below, so
                 // logging stays on the console.
-                System.IO.FileInfo fi = new System.IO.FileInfo(fname);
+                System.IO.FileInfo fi = new System.IO.FileInfo(confingfilename);
                 if (!fi.Exists)
                     throw new System.IO.FileNotFoundException("Config file not found: " + fi.FullName, fi.FullName);
                 log4net.Config.XmlConfigurator.Configure(fi);
